@@ -22,14 +22,14 @@ namespace StartupSound8 {
                     return;
                 }
                 // EULA
-                if (!Euals.isFreewareEULAAccepted()) {
-                    if (!Euals.ShowFreewareEULA()) {
+                if (!Eulas.isFreewareEULAAccepted()) {
+                    if (!Eulas.ShowFreewareEULA()) {
                         // Declining the licence exits without ever running the main form.
                         Application.Exit();
                         return;
                     }
                     else
-                        Euals.AcceptFreewareEULA();
+                        Eulas.AcceptFreewareEULA();
                 }
                 // Updates checker
                 AppManager.CheckForUpdates("http://vendor.example/updates/ssnd8.txt", "http://vendor.example/comment.php?comment.news.1835");

@@ -77,7 +77,7 @@ namespace StartupSound8.Tests {
 
         [Fact]
         public void DisableUpdatesBoxStopsTheCheckUntilUnticked() {
-            Euals.AcceptFreewareEULA();
+            Eulas.AcceptFreewareEULA();
             Host.ServedVersion = "1.0.0";
             WithWindow(form => Host.Get<CheckBoxEx>(form, "chkDisableUpdates").Checked = true);
             Assert.Equal(new[] { "Form1" }, Host.OnUiThread(Host.StartProgram));

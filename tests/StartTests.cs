@@ -42,7 +42,7 @@ namespace StartupSound8.Tests {
 
         [Fact]
         public void NewerVersionIsOfferedAndItsNewsOpened() {
-            Euals.AcceptFreewareEULA();
+            Eulas.AcceptFreewareEULA();
             Host.ServedVersion = "1.0.1";
             string[] shown = Host.OnUiThread(Host.StartProgram, DialogResult.Yes).ToArray();
             Assert.Equal(2, shown.Length);
@@ -53,7 +53,7 @@ namespace StartupSound8.Tests {
 
         [Fact]
         public void SameVersionOrFailedRequestShowsOnlyTheWindow() {
-            Euals.AcceptFreewareEULA();
+            Eulas.AcceptFreewareEULA();
             Host.ServedVersion = "1.0.0";
             Assert.Equal(new[] { "Form1" }, Host.OnUiThread(Host.StartProgram, DialogResult.Yes));
             Host.ServedVersion = null;

@@ -6,7 +6,7 @@ namespace WinaeroControls.Classes {
     /// <summary>
     /// The freeware licence, accepted once per user.
     /// </summary>
-    public static class Euals {
+    public static class Eulas {
         public static bool isFreewareEULAAccepted() {
             return Convert.ToInt32(Registry.GetValue(AppManager.SettingsKey, "FreewareEULAAccepted", 0)) == 1;
         }
